@@ -195,10 +195,6 @@ namespace InlineQA
                 }
                 else
                 {
-                    // The output state is applied even when the unit is not picked for sampling,
-                    // so a PASS result still moves the unit to the state the calculation returned
-                    // before the subform closes.
-                    SendToQA(sOutputDef);
                     // do nothing and let unit continue the process 
                     this.CloseSubForm();
                 }
@@ -263,7 +259,7 @@ namespace InlineQA
             }
 
             // Reached only after an error has been reported. The unit is then treated as not
-            // sampled, and the caller still passes the output state on, which may be null here.
+            // sampled.
             return false;
         }
         // default IQA function....
