@@ -25,7 +25,7 @@ public class frmInlineQATests : IDisposable
 		Console.SetError(m_OldErr);
 	}
 
-	// does what the host does: hands the unit and a new part, order and task to the subform
+	// does what the host does: hands the unit, its part and a new order and task to the subform
 	private static T ShowUnit<T>(T oForm, Unit oUnit, Part oPart, params string[] Settings) where T : frmInlineQA
 	{
 		oForm.Unit = oUnit;
