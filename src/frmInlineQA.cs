@@ -176,6 +176,7 @@ namespace InlineQA
                 {
                     // nothing here, just close
                     m_oErrForm.RaiseError(1000021, "", "");
+                    CloseSubForm();
                     return;
                 }
 

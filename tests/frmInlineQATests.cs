@@ -114,7 +114,7 @@ public class frmInlineQATests : IDisposable
 		frmInlineQA oForm = ShowUnit(new frmInlineQA(), null, new Part());
 
 		Assert.Equal("Error 1000021" + Environment.NewLine, m_Err.ToString());
-		Assert.False(oForm.Visible);
+		Assert.True(oForm.IsDisposed);
 		Assert.Equal("", m_Out.ToString());
 	}
 
