@@ -13,6 +13,12 @@ public class frmInlineQATests : IDisposable
 	private readonly StringWriter m_Out = new StringWriter();
 	private readonly StringWriter m_Err = new StringWriter();
 
+	// Mono's Windows Forms may warn on standard error when it starts: start it before any test reads that
+	static frmInlineQATests()
+	{
+		new Form().Dispose();
+	}
+
 	public frmInlineQATests()
 	{
 		Console.SetOut(m_Out);
