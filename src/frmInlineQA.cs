@@ -272,7 +272,6 @@ namespace InlineQA
             // The settings are passed as named details. Integers become decimal text and the flag
             // becomes "True" or "False", so for example a unit count of 50 is sent as "50".
             FlexFlow.XMLDetailBuilder oDetails = new FlexFlow.XMLDetailBuilder();
-            string sOutputDef;
                 
             oDetails.Add("UnitCount", Microsoft.VisualBasic.CompilerServices.Conversions.ToString(m_UnitCount));
             oDetails.Add("Interval", Microsoft.VisualBasic.CompilerServices.Conversions.ToString(m_Interval));
@@ -280,10 +279,8 @@ namespace InlineQA
             oDetails.Add("PartBased", m_PartBased.ToString());
 
             // call Test func 
-            sOutputDef = FlexFlow.TestMgr.CalculateOutputStateDef4InlineQA(
+            return FlexFlow.TestMgr.CalculateOutputStateDef4InlineQA(
                 (FlexFlow.Unit)Unit, (FlexFlow.ProductionOrder)ProductionOrder, (FlexFlow.Part)Part, (FlexFlow.PackageCollection)Packages, oDetails, "", m_StoredProcedureName);
-
-            return sOutputDef;
         }
         // Send the unit to QA
         protected virtual void SendToQA(string OutputDef)
