@@ -169,7 +169,7 @@ namespace InlineQA
 
                 // Resets every setting first so values read for an earlier unit never leak into
                 // this one when a task setting or part detail is missing.
-                DisposeObject();
+                ResetSettings();
 
                 // check unit
                 if ((Unit == null))
@@ -317,7 +317,7 @@ namespace InlineQA
         }
         #endregion
 
-        private void DisposeObject()
+        private void ResetSettings()
         {
             m_UseCustomSP = false;
             m_StoredProcedureName = "";
