@@ -328,4 +328,4 @@ namespace InlineQA
         }
 
 	} // frmInlineQA
-} // InlinQA
+} // InlineQA
